@@ -69,7 +69,6 @@ namespace NationalInstruments.VeriStand.Contracts
             try
             {
                 ServiceConfiguration config;
-                string fullPath = FullPath;
                 FileInfo fileInfo = new FileInfo(FullPath);
                 if (fileInfo.Exists)
                 {
@@ -80,7 +79,7 @@ namespace NationalInstruments.VeriStand.Contracts
                         m.WaitOne();
                         try
                         {
-                            using (FileStream reader = new FileStream(fullPath, FileMode.Open, FileAccess.Read, FileShare.Read))
+                            using (FileStream reader = new FileStream(FullPath, FileMode.Open, FileAccess.Read, FileShare.Read))
                             {                                
                                 XmlSerializer serializer = new XmlSerializer(typeof(ServiceConfiguration));                                
                                 config = (ServiceConfiguration)serializer.Deserialize(reader);

@@ -1,7 +1,6 @@
 using System.Runtime.InteropServices;
 using System.Runtime.Serialization;
 using System.ServiceModel;
-using NationalInstruments.VeriStand.SystemStorage;
 
 namespace NationalInstruments.VeriStand.Contracts
 {

@@ -1,9 +1,5 @@
-using NationalInstruments.VeriStand;
-using NationalInstruments.VeriStand.Contracts.WaveformStreaming;
-using NationalInstruments.VeriStand.Contracts.Logging;
 using System;
 using System.ServiceModel;
-using System.Security.Permissions;
 using NationalInstruments.VeriStand.Data;
 
 namespace NationalInstruments.VeriStand.Contracts

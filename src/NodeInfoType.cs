@@ -1,6 +1,4 @@
-using System;
 using System.Runtime.Serialization;
-using NationalInstruments.VeriStand.Data;
 using NationalInstruments.VeriStand.SystemStorage;
 
 namespace NationalInstruments.VeriStand.Contracts
